@@ -1,0 +1,23 @@
+#pragma warning disable 1591
+
+namespace FunWithChatGpt {
+	
+	
+	/// <summary>
+	///  This file contains values that are generated from project source and assets.
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.99.94")]
+	public partial class Resource {
+		
+		public partial class Color {
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591
