@@ -127,6 +127,7 @@ namespace FunWithChatGpt.Activities
         /// </summary>
         void _btnWriteSong_Click(object? sender, EventArgs e)
         {
+            UpdateModel();
             _ = InvokeService();
         }
         #endregion
