@@ -91,7 +91,6 @@ namespace Android.App
 
     public enum Result
     {
-        Ok = -1,
         Canceled = 0
     }
 

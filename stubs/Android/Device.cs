@@ -9,7 +9,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.Res;
 using Android.Views;
-using Android.Widget;
 
 namespace Android.Stub
 {
@@ -129,10 +128,11 @@ namespace Android.Stub
 
         internal static void Post(Action work) => _main.Work.Add(work);
 
-        internal static void ShowToast(string text, ToastLength length)
+        /// <summary>A short toast stays two seconds, as on Android.</summary>
+        internal static void ShowToast(string text)
         {
             _toast = text;
-            _toastUntil = DateTime.UtcNow.AddMilliseconds(length == ToastLength.Long ? 3500 : 2000);
+            _toastUntil = DateTime.UtcNow.AddSeconds(2);
         }
 
         /// <summary>Runs what is posted to it on the one thread that calls RunUntil, as Android's main looper does.</summary>

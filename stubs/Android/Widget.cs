@@ -197,23 +197,17 @@ namespace Android.Widget
 
     public enum ToastLength
     {
-        Short,
-        Long
+        Short
     }
 
     public class Toast : Java.Lang.Object
     {
         readonly string _text;
-        readonly ToastLength _duration;
 
-        Toast(string text, ToastLength duration)
-        {
-            _text = text;
-            _duration = duration;
-        }
+        Toast(string text) { _text = text; }
 
-        public static Toast MakeText(Context? context, string? text, ToastLength duration) => new(text ?? "", duration);
+        public static Toast MakeText(Context? context, string? text, ToastLength duration) => new(text ?? "");
 
-        public void Show() => Device.ShowToast(_text, _duration);
+        public void Show() => Device.ShowToast(_text);
     }
 }
