@@ -32,12 +32,10 @@ namespace Android.Graphics
 
         Typeface(string asset) { _asset = asset; }
 
-        /// <summary>Throws, as Android does, when the asset is missing or is not a TrueType or OpenType font.</summary>
+        /// <summary>Throws, as Android does, when the asset is missing.</summary>
         public static Typeface CreateFromAsset(AssetManager? mgr, string path)
         {
-            using var font = new BinaryReader(mgr!.Open(path));
-            var tag = font.ReadUInt32();
-            if (tag != 0x00000100 && tag != 0x4F54544F) { throw new InvalidDataException($"native typeface cannot be made: {path}"); }
+            mgr!.Open(path).Dispose();
             return new Typeface(path);
         }
 

@@ -60,8 +60,8 @@ namespace OpenAi
             var key = authorization?.StartsWith("Bearer ") == true ? authorization["Bearer ".Length..].Trim() : "";
             if (key == "") { return Error(401, "You didn't provide an API key. Send it in the Authorization header as Bearer KEY."); }
             var request = JsonNode.Parse(body);
-            if (request?["prompt"]?.GetValue<string>() is not string prompt) { return Error(400, "The request has no prompt."); }
-            var model = request["model"]?.GetValue<string>() ?? "";
+            var prompt = request?["prompt"]?.GetValue<string>() ?? "";
+            var model = request?["model"]?.GetValue<string>() ?? "";
             return (200, new JsonObject
             {
                 ["id"] = $"cmpl-{Guid.NewGuid():N}",
