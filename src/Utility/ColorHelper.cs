@@ -35,8 +35,7 @@ namespace FunWithChatGpt.Utility
         }
         private static Color ParseColor(string htmlColor)
         {
-            Color color = Android.Graphics.Color.ParseColor(htmlColor);
-            return color;
+            return Android.Graphics.Color.ParseColor(htmlColor);
         }
     }
 }
