@@ -90,7 +90,7 @@ namespace FunWithChatGpt.Activities
         async Task InitializeView()
         {
             // Splash screen
-            FindViewById<RelativeLayout>(Resource.Id.layoutMain).SetBackgroundColor(Color.ParseColor("#0366fc"));
+            FindViewById<RelativeLayout>(Resource.Id.layoutMain).SetBackgroundColor(Constants.Blue);
             _layoutSplash = FindViewById<LinearLayout>(Resource.Id.layoutSplash);
 
             // Trip planner button
